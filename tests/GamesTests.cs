@@ -29,7 +29,7 @@ public class GamesTests
 	}
 
 	[Fact]
-	public void SplashWithoutLevel1KeepsPulsingAndNeverLoads()
+	public void SplashWithoutLevel1NeverOffersClickToStartOrLoads()
 	{
 		string sOutput = ScriptReader.Play(new[] { "CircleofDeathLoading" }, pOutput => new[] { "wait 9000", "click", "wait 2000", "show" });
 		Assert.DoesNotContain("level 1", sOutput);
