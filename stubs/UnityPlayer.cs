@@ -102,7 +102,7 @@ public class UnityPlayer
 		Input.bButtonUp = false;
 		int iLevel = Application.iLevelToLoad;
 		Application.iLevelToLoad = -1;
-		if(iLevel >= 0 && iLevel < rLevelNames.Length)
+		if(Application.CanStreamedLevelBeLoaded(iLevel))
 		{
 			LoadLevel(iLevel);
 		}
