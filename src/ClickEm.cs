@@ -17,11 +17,11 @@ public class ClickEm : Base2DGame
 	protected PhantomTexture m_pBackgroundTexture;
 	protected PhantomTexture m_pEndScreenTexture;
 	/// <summary>
-	/// Parallel lists: index i in iObjectType and rObectRect describe the same object and must be
+	/// Parallel lists: index i in iObjectType and rObjectRect describe the same object and must be
 	/// added and removed together.
 	/// </summary>
 	protected PhantomArrayList<int> iObjectType = new PhantomArrayList<int>();
-	protected PhantomArrayList<PhantomRect> rObectRect = new PhantomArrayList<PhantomRect>();
+	protected PhantomArrayList<PhantomRect> rObjectRect = new PhantomArrayList<PhantomRect>();
 	protected PhantomTexture[] m_pObjectTexture = new PhantomTexture[4];
 	protected PhantomSprite m_pScoreSprite;
 	
@@ -53,7 +53,7 @@ public class ClickEm : Base2DGame
 		fNextAddTime = PhantomUtil.PhantomGetTimeMS();
 		// Clear the array lists
 		iObjectType.Clear();
-		rObectRect.Clear();
+		rObjectRect.Clear();
 	}
 
 	public void InitCoords()
@@ -129,7 +129,7 @@ public class ClickEm : Base2DGame
 		m_pBackgroundTexture.DrawMid(0.5f, 0.5f, null);
 		for(int i = 0; i < iObjectType.Size(); i++)
 		{
-			m_pObjectTexture[iObjectType[i]].DrawMid(rObectRect[i].Center(), null);
+			m_pObjectTexture[iObjectType[i]].DrawMid(rObjectRect[i].Center(), null);
 		}
 		if(bShowingEndScreen == true)
 		{
@@ -154,7 +154,7 @@ public class ClickEm : Base2DGame
 				// Half a second of grace before the first object.
 				fNextAddTime = PhantomUtil.PhantomGetTimeMS() + 500f;
 				iPlayerScore = 0;
-				rObectRect.Clear();
+				rObjectRect.Clear();
 				iObjectType.Clear();
 			}
 			return;
@@ -175,13 +175,13 @@ public class ClickEm : Base2DGame
 		}
 		for(int i = 0; i < iObjectType.Size(); i++)
 		{
-			if(rObectRect[i].Contains(cCurrentMouse))
+			if(rObjectRect[i].Contains(cCurrentMouse))
 			{
 				// On the object, click?
 				if(Input.GetMouseButtonDown(0))
 				{
 					iPlayerScore += 5;
-					rObectRect.RemoveAt(i);
+					rObjectRect.RemoveAt(i);
 					iObjectType.RemoveAt(i);
 					// Return after one removal: the lists shifted, and at most one object is taken
 					// per click.
@@ -205,6 +205,6 @@ public class ClickEm : Base2DGame
 		float fX = Random.Range(0.2f, 0.8f);
 		// Random between 10% - 90%
 		float fY = Random.Range(0.1f, 0.9f);
-		rObectRect.Add(PhantomUtil.CreateRectFromCenterCoord(fX, fY, 0.1f, 0.17777778f));
+		rObjectRect.Add(PhantomUtil.CreateRectFromCenterCoord(fX, fY, 0.1f, 0.17777778f));
 	}
 }
