@@ -97,7 +97,7 @@ public class ClickEm : Base2DGame
 				float fMin = 250f;
 				// Each point trims 1 ms off the max, floored at 500; e.g. score 100 gives 1150 ms,
 				// and scores of 750 or more give 250..500 ms.
-				float fMax = 1250f - (float)iPlayerScore;
+				float fMax = 1250f - iPlayerScore;
 				if(fMax < 500f)
 				{
 					fMax = 500f;
