@@ -7,7 +7,7 @@ using System.Collections;
 /// </summary>
 public class CircleofDeathLoading : Base2DGame
 {
-	protected float iLoadingTimer;
+	protected float fLoadingTimer;
 	
 	// TEXTURES & SPRITES	
 	protected PhantomTexture m_pBackgroundTexture;
@@ -44,7 +44,7 @@ public class CircleofDeathLoading : Base2DGame
 		base.InitGameVariables();
 		// Start time in ms; both UpdateGame and HandleInput wait until 8000 ms after this before
 		// allowing level 1 to load.
-		iLoadingTimer = PhantomUtil.PhantomGetTimeMS();
+		fLoadingTimer = PhantomUtil.PhantomGetTimeMS();
 	}
 
 	public override void InitGraphics()
@@ -100,7 +100,7 @@ public class CircleofDeathLoading : Base2DGame
 		if(m_pWarningSprite.GetFadeLevel() == 1f && m_pLoadMessageSprite.ActionsComplete())
 		{
 			// Message sprite so it loops
-			if(Application.CanStreamedLevelBeLoaded(1) && iLoadingTimer < PhantomUtil.PhantomGetTimeMS() - 8000f)
+			if(Application.CanStreamedLevelBeLoaded(1) && fLoadingTimer < PhantomUtil.PhantomGetTimeMS() - 8000f)
 			{
 				// Guards against re-queuing the swap every frame once click to start has begun
 				// fading in.
@@ -156,7 +156,7 @@ public class CircleofDeathLoading : Base2DGame
 		base.HandleInput();
 		// Same two conditions as the click-to-start display, so a click before the prompt appears
 		// does nothing.
-		if(Application.CanStreamedLevelBeLoaded(1) && iLoadingTimer < PhantomUtil.PhantomGetTimeMS() - 8000f && Input.GetMouseButtonUp(0))
+		if(Application.CanStreamedLevelBeLoaded(1) && fLoadingTimer < PhantomUtil.PhantomGetTimeMS() - 8000f && Input.GetMouseButtonUp(0))
 		{
 			Application.LoadLevel(1);
 		}
